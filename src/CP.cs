@@ -51,7 +51,7 @@ namespace Portfolio
             double MaxDroDown     = 0;  //максимальные просадки считаютс€ по абсолютному значению
             double temp2 = 0;           // минимальный баланс после максимума
             double temp1 = 0;           // максимальный баланс на определенный момент
-            double tempEquity = 0;      //временна€ переменна€ дл€ сохранени€ макс. баланса на определенный момент
+            double tempEquity = 99999999999999; //временна€ переменна€ дл€ сохранени€ макс. баланса на определенный момент
             int indexmp = 0;            //индекс мин. баланса просадки
             int indexnmp = 0;           //индекс макс. баланса просадки
             double maxEquity1 = 0;      //макс. баланс дл€ поиска самого длинного интервала
@@ -99,7 +99,8 @@ namespace Portfolio
                     indexVMP = 0;
                 }
 
-                // Recovery is the first balance strictly above that drawdown's peak.
+                // Recovery is the first balance strictly above that drawdown's peak; tempEquity starts
+                // above any balance, so there is none before a drawdown is recorded.
                 if (equity[i] > tempEquity && indexVMP == 0)  //поиск конца макс. просадки
                 {
                     tempEquity = equity[i];

@@ -1,0 +1,36 @@
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Text;
+
+namespace Portfolio
+{
+    /// <summary>
+    /// Reads the trade log LogData.txt from the working folder, one trade a line as
+    /// "day;balance after the trade", e.g. 2015.03.02;10150.
+    /// </summary>
+    class LogingDataAnalis
+    {
+        /// <summary>
+        /// Groups the balances by day in file order: consecutive lines of the same day form one
+        /// group, and CountDayTrades[g] is the number of trades of group g.
+        /// </summary>
+        public void GivDBtoList(out List<List<double>> groupes, out int[] CountDayTrades)
+        {
+            groupes = new List<List<double>>();
+            string day = null;
+            foreach (string line in File.ReadAllLines("LogData.txt", Encoding.Default))
+            {
+                string[] fields = line.Split(';');
+                if (fields[0] != day)
+                {
+                    day = fields[0];
+                    groupes.Add(new List<double>());
+                }
+                // Read as GetBalanceFromFile reads them: dots become commas, current culture.
+                groupes[groupes.Count - 1].Add(double.Parse(fields[1].Replace(".", ",")));
+            }
+            CountDayTrades = groupes.Select(g => g.Count).ToArray();
+        }
+    }
+}
