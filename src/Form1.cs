@@ -142,7 +142,7 @@ namespace Portfolio
             int[] CountDayTrades;
             StringBuilder strLoging = new StringBuilder();
             DataAse.GivDBtoList(out groupes, out CountDayTrades);
-            int CountTrades = 1;
+            int CountTrades = (int)numericCountTrades.Value;
             equity = GetBalanceFromFile();
             // GetMaxEquity only raises this field, so each run starts it from 0.
             maxEquity = 0;
@@ -157,11 +157,11 @@ namespace Portfolio
             int vmpp = 0;
             double MaxProsPrDepo=0;
            
-            // Reads one balance from group 11, so at least twelve groups are needed.
+            // Reads the first CountTrades balances of group 11, so at least twelve groups are needed.
             CPObject = new CP(11, groupes, 0, CountTrades);
 
-			// strLoging is still empty here, so only the stretch length sizes the array.
-			double[] array = new double[CPObject.indexVMPP - CPObject.indexNMPP + 2 * strLoging.Length];
+			// The drawdown, peak through recovery, fills the front and the markers below fill the back.
+			double[] array = new double[CPObject.indexVMP - CPObject.indexNMP + 1 + 2 * ((int)CPObject.MaxProsPrDepo + 1)];
             prib_pros = CPObject.prib_pros;
             pripPrDepo = CPObject.pripPrDepo;
             MaxProsPrDepo = CPObject.MaxProsPrDepo;
@@ -203,7 +203,7 @@ namespace Portfolio
                 Array.Sort(array);
 
             StringBuilder str = new StringBuilder();
-                for (int i = 0; i < strLoging.Length; i++)
+                for (int i = 0; i < array.Length; i++)
                 {
                     str.Append(array[i] + "\n");
                 }
