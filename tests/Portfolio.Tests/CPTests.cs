@@ -7,7 +7,7 @@ namespace Portfolio.Tests
     {
         private static CP Window(params double[] balances)
         {
-            // The window starts after one balance of another group, as Analise's group 11 does.
+            // The window is taken from the second group, past its first balance, so j and start both count.
             List<List<double>> groups = new List<List<double>> { new List<double> { 1 }, new List<double> { 5 } };
             groups[1].AddRange(balances);
             return new CP(1, groups, 1, balances.Length);
