@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Drawing;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Text;
@@ -44,7 +45,7 @@ namespace Portfolio
                     continue;
                 }
 
-                for (int start = 0, end=CountTrades; end <= groups[j].Count()+1; start++, end++)
+                for (int start = 0, end=CountTrades; end <= groups[j].Count(); start++, end++)
                 {
                     CPObject = new CP(j, groups,start, CountTrades);
                     if(CPObject.maxEquity > maxEquity)
@@ -86,7 +87,7 @@ namespace Portfolio
                     continue;
                 }
 
-                for (int start = 0, end = CountTrades; end <= groups[j].Count() + 1; start++, end++)
+                for (int start = 0, end = CountTrades; end <= groups[j].Count(); start++, end++)
                 {
                     CPObject = new CP(j, groups, start, CountTrades);
                     if (!list.ContainsValue(CPObject.minEquity))
@@ -118,13 +119,15 @@ namespace Portfolio
             {
                 // The file is opened relative to the working directory, in the system ANSI code
                 // page.
-                StreamReader sr = new StreamReader("BalanceData.txt", Encoding.Default);
-                String line;
-                while ((line = sr.ReadLine()) != null)
+                using (StreamReader sr = new StreamReader("BalanceData.txt", Encoding.Default))
                 {
-                    // Dots become commas before parsing with the current culture, so decimal
-                    // points read correctly where the comma is the separator.
-                    equity.Add(double.Parse(line.Replace(".", ",")));
+                    String line;
+                    while ((line = sr.ReadLine()) != null)
+                    {
+                        // Commas become dots before parsing with the invariant culture, so a decimal
+                        // point or comma reads the same under any culture.
+                        equity.Add(double.Parse(line.Replace(",", "."), CultureInfo.InvariantCulture));
+                    }
                 }
             }
             catch
@@ -142,6 +145,8 @@ namespace Portfolio
             int[] CountDayTrades;
             StringBuilder strLoging = new StringBuilder();
             DataAse.GivDBtoList(out groupes, out CountDayTrades);
+            // No more trades than the twelfth day holds; a larger number is lowered to that count.
+            numericCountTrades.Maximum = CountDayTrades[11];
             int CountTrades = (int)numericCountTrades.Value;
             equity = GetBalanceFromFile();
             // GetMaxEquity only raises this field, so each run starts it from 0.

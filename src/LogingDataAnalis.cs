@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Text;
@@ -27,8 +28,8 @@ namespace Portfolio
                     day = fields[0];
                     groupes.Add(new List<double>());
                 }
-                // Read as GetBalanceFromFile reads them: dots become commas, current culture.
-                groupes[groupes.Count - 1].Add(double.Parse(fields[1].Replace(".", ",")));
+                // Read as GetBalanceFromFile reads them: commas become dots, invariant culture.
+                groupes[groupes.Count - 1].Add(double.Parse(fields[1].Replace(",", "."), CultureInfo.InvariantCulture));
             }
             CountDayTrades = groupes.Select(g => g.Count).ToArray();
         }
