@@ -253,19 +253,15 @@ namespace Portfolio
         }
         public double[] StringToDoubleList(StringBuilder strBl)
         {
-            string i = strBl.ToString();
-            int uu = i.Count();
-            string[] s47 = new string[uu];
             // Each logged value ends with "\n", so Split leaves one empty string at the end, which
             // the loop skips; an empty builder gives an empty array.
-            s47 = i.Split('\n');
-            int temp=s47.Count();
-            double[] x46 = new double[temp - 1];
-            for (int j = 0; j < temp-1 ; j++)
+            string[] lines = strBl.ToString().Split('\n');
+            double[] values = new double[lines.Length - 1];
+            for (int j = 0; j < lines.Length - 1; j++)
             {
-                x46[j] = Convert.ToDouble(s47[j]);
+                values[j] = Convert.ToDouble(lines[j]);
             }
-                return x46;
+                return values;
         }
         private void btnAnalize_Click(object sender, EventArgs e)
         {
