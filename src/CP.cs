@@ -156,11 +156,11 @@ namespace Portfolio
            // A drawdown that never recovers, or none at all, runs to the last index.
            if (indexVMP == 0)
             {
-                indexVMP = (int)equity.Length - 1;
+                indexVMP = equity.Length - 1;
             }
             if (indexVMPP == 0)
             {
-                indexVMPP = (int)equity.Length  - 1;
+                indexVMPP = equity.Length - 1;
 
             }
 

@@ -7,7 +7,6 @@ using System.Linq;
 using System.Text;
 using System.Windows.Forms;
 using System.Windows.Forms.DataVisualization.Charting;
-using Object = System.Object;
 
 namespace Portfolio
 {
@@ -191,10 +190,9 @@ namespace Portfolio
                     strLoging.AppendFormat("{0}" + "\n", array[0]);
                 }
 
-                double templ = MaxProsPrDepo; // промежуточна€ переменна€ max просадки.
                 // A drawdown of 2.5% writes -1, 1, -2, 2, -3, 3 into the last six slots, counting
                 // back from the end; the final -1 is then set to 0.
-                for (int i = 0; i <= templ; i++)
+                for (int i = 0; i <= MaxProsPrDepo; i++)
                 {
                             array[array.Length - 1 - 2 * i] = -(i + 1);
                             array[array.Length - 2 - 2 * i] = (i + 1);
@@ -235,7 +233,7 @@ namespace Portfolio
             this.SuspendLayout();
             Label LabelForProsadochka = new Label();
             LabelForProsadochka.Text = @"If the drawdown is less " +  MaxProsPrDepo.ToString("#,##0.00") +
-                 " which is " + (Math.Round((double)(2 * MaxProsPrDepo),2)).ToString("#,##0.00") + " per share, there vih1 = 0";
+                 " which is " + Math.Round(2 * MaxProsPrDepo, 2).ToString("#,##0.00") + " per share, there vih1 = 0";
             LabelForProsadochka.Location = new System.Drawing.Point(180, 244);
             LabelForProsadochka.Size = new Size(Width - 190, 20);
             this.Controls.Add(LabelForProsadochka);
