@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Drawing;
-using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Text;
@@ -123,9 +122,7 @@ namespace Portfolio
                     String line;
                     while ((line = sr.ReadLine()) != null)
                     {
-                        // Commas become dots before parsing with the invariant culture, so a decimal
-                        // point or comma reads the same under any culture.
-                        equity.Add(double.Parse(line.Replace(",", "."), CultureInfo.InvariantCulture));
+                        equity.Add(LogingDataAnalis.ParseBalance(line));
                     }
                 }
             }

@@ -28,10 +28,18 @@ namespace Portfolio
                     day = fields[0];
                     groupes.Add(new List<double>());
                 }
-                // Read as GetBalanceFromFile reads them: commas become dots, invariant culture.
-                groupes[groupes.Count - 1].Add(double.Parse(fields[1].Replace(",", "."), CultureInfo.InvariantCulture));
+                groupes[groupes.Count - 1].Add(ParseBalance(fields[1]));
             }
             CountDayTrades = groupes.Select(g => g.Count).ToArray();
+        }
+
+        /// <summary>
+        /// Commas become dots before parsing with the invariant culture, so a decimal point or
+        /// comma reads the same under any culture, in the log and in BalanceData.txt alike.
+        /// </summary>
+        public static double ParseBalance(string text)
+        {
+            return double.Parse(text.Replace(",", "."), CultureInfo.InvariantCulture);
         }
     }
 }
